@@ -18,6 +18,7 @@ public class MovendAndroidPersistentObject : MonoBehaviour
 	void Start () {
         // Start runs after OnEnable, so the handlers are already attached when MoVend starts.
         MoVendAndroid.init(appID, apiKey);
+        CheckIfAnyProductsPreviouslyPurchased();
 	}
 	void CheckIfAnyProductsPreviouslyPurchased() {
 		if (MoVendAndroid.isProductPurchased(product1ID)) {

@@ -43,6 +43,17 @@ public class GameTests : IDisposable
 		Assert.Contains("Alert: Congratulations", output.ToString());
 	}
 
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void StartRestoresAProductBoughtEarlier(bool bought) {
+		if (bought) MoVendAndroid.purchased.Add("1040732");
+		movend.SendMessage("Start");
+		MoVendAndroid.purchased.Clear();
+		Assert.Equal(bought ? 1 : 0, PlayerPrefs.GetInt("accelerateX_adsRemoved"));
+		Assert.Equal(bought, output.ToString().Contains("banner destroyed"));
+	}
+
 	[Fact]
 	public void CancelledPurchaseShowsItsAlert() {
 		MoVendAndroidManager.productPurchaseCancelledEvent("1040732", "purchase");
