@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-// The start: does Unity's part and sends what the device would.
 class Program
 {
 	static void Main() {
@@ -16,6 +15,10 @@ class Program
 		movend.AddComponent<MovendAndroidPersistentObject>();
 		movend.SendMessage("Start");
 		movend.SendMessage("ShowMovendDashboard");
+		new GameObject("twoBirdsButton").transform.position = new Vector3 { x = 3, y = 3 };
+		Input.mousePosition = new Vector3 { x = 3, y = 3 };
+		Input.mouseButtonDown = true;
+		movend.SendMessage("Update");
 		EtceteraAndroidManager.alertButtonClickedEvent("YES");
 	}
 }

@@ -25,6 +25,14 @@ public class MovendAndroidPersistentObject : MonoBehaviour
 			DoThingsForThisGameWhenProductIsPurchased(product1ID);
 		}
 	}
+	void Update () {
+		if (Input.GetMouseButtonDown(0)) {
+			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			if (Physics.Raycast(ray, out hit) && hit.transform.name == nameOfButtonToStartPurchase) {
+				EtceteraAndroid.showAlert(productName, "Do you want to buy " + productName + "?", "YES", "NO");
+			}
+		}
+	}
     #region Movend Events
 
     void OnEnable()

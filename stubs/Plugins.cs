@@ -1,15 +1,15 @@
-// Stand-ins for the MoVend billing, Etcetera alert and AdMob ad plugins. Billing answers unpaid: a product is
-// bought only if a test adds it to purchased. The managers' events are raised by the caller, as the device would.
+// Stand-ins for the MoVend, Etcetera and AdMob plugins. Billing answers unpaid unless a test fills purchased.
+// The managers' events are raised by the caller, as the device would.
 using System;
 using System.Collections.Generic;
 
 public static class MoVendAndroid
 {
-	public static HashSet<string> purchased = new HashSet<string>();
-	public static void init(string appID, string apiKey) { Console.WriteLine("MoVend: init " + appID); }
-	public static bool isProductPurchased(string productID) { return purchased.Contains(productID); }
-	public static void showUserDashboard() { Console.WriteLine("MoVend: user dashboard"); }
-	public static void purchaseProduct(string productID) { MoVendAndroidManager.productPurchaseFailedEvent?.Invoke(productID, "purchase"); }
+	public static HashSet<string> purchased = new();
+	public static void init(string appID, string apiKey) => Console.WriteLine("MoVend: init " + appID);
+	public static bool isProductPurchased(string productID) => purchased.Contains(productID);
+	public static void showUserDashboard() => Console.WriteLine("MoVend: user dashboard");
+	public static void purchaseProduct(string productID) => MoVendAndroidManager.productPurchaseFailedEvent?.Invoke(productID, "purchase");
 }
 
 public static class MoVendAndroidManager
@@ -20,9 +20,9 @@ public static class MoVendAndroidManager
 
 public static class EtceteraAndroid
 {
-	public static void showAlert(string title, string message, params string[] buttons) { Console.WriteLine("Alert: " + title + " - " + message + " [" + string.Join(", ", buttons) + "]"); }
+	public static void showAlert(string title, string message, params string[] buttons) => Console.WriteLine("Alert: " + title + " - " + message + " [" + string.Join(", ", buttons) + "]");
 }
 
 public static class EtceteraAndroidManager { public static Action<string> alertButtonClickedEvent; }
 
-public static class AdMobAndroid { public static void destroyBanner() { Console.WriteLine("AdMob: banner destroyed"); } }
+public static class AdMobAndroid { public static void destroyBanner() => Console.WriteLine("AdMob: banner destroyed"); }

@@ -3,11 +3,11 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The stand-ins' state is static: each test gets its own MoVend object, disabled after it.
 public class GameTests : IDisposable
 {
 	StringWriter output = new StringWriter();
 	GameObject movend = new GameObject("movend");
+	string Printed => output.ToString();
 
 	public GameTests() {
 		Console.SetOut(output);
@@ -30,7 +30,7 @@ public class GameTests : IDisposable
 	[InlineData("yes", false)]
 	public void OnlyYesStartsThePurchaseWhichFailsUnpaid(string button, bool purchaseStarted) {
 		EtceteraAndroidManager.alertButtonClickedEvent(button);
-		Assert.Equal(purchaseStarted, output.ToString().Contains("Alert: Purchase failed"));
+		Assert.Equal(purchaseStarted, Printed.Contains("Alert: Purchase failed"));
 	}
 
 	[Theory]
@@ -39,8 +39,8 @@ public class GameTests : IDisposable
 	public void PurchasedProductRemovesAds(string productId, int adsRemoved) {
 		MoVendAndroidManager.productPurchasedEvent(productId, "purchase", "t1");
 		Assert.Equal(adsRemoved, PlayerPrefs.GetInt("accelerateX_adsRemoved"));
-		Assert.Equal(adsRemoved == 1, output.ToString().Contains("banner destroyed"));
-		Assert.Contains("Alert: Congratulations", output.ToString());
+		Assert.Equal(adsRemoved == 1, Printed.Contains("banner destroyed"));
+		Assert.Contains("Alert: Congratulations", Printed);
 	}
 
 	[Theory]
@@ -51,13 +51,24 @@ public class GameTests : IDisposable
 		movend.SendMessage("Start");
 		MoVendAndroid.purchased.Clear();
 		Assert.Equal(bought ? 1 : 0, PlayerPrefs.GetInt("accelerateX_adsRemoved"));
-		Assert.Equal(bought, output.ToString().Contains("banner destroyed"));
+		Assert.Equal(bought, Printed.Contains("banner destroyed"));
+	}
+
+	[Theory]
+	[InlineData(3, true)]
+	[InlineData(4, false)]
+	public void TouchOnTheButtonAsksToBuy(float x, bool asked) {
+		new GameObject("twoBirdsButton").transform.position = new Vector3 { x = 3, y = 3 };
+		Input.mousePosition = new Vector3 { x = x, y = 3 };
+		Input.mouseButtonDown = true;
+		movend.SendMessage("Update");
+		Assert.Equal(asked, Printed.Contains("[YES, NO]"));
 	}
 
 	[Fact]
 	public void CancelledPurchaseShowsItsAlert() {
 		MoVendAndroidManager.productPurchaseCancelledEvent("1040732", "purchase");
-		Assert.Contains("Alert: Purchase cancelled", output.ToString());
+		Assert.Contains("Alert: Purchase cancelled", Printed);
 	}
 
 	[Fact]
@@ -65,12 +76,12 @@ public class GameTests : IDisposable
 		movend.SendMessage("OnDisable");
 		MoVendAndroidManager.productPurchasedEvent?.Invoke("1040732", "purchase", "t1");
 		EtceteraAndroidManager.alertButtonClickedEvent?.Invoke("YES");
-		Assert.Equal("", output.ToString());
+		Assert.Empty(Printed);
 	}
 
 	[Fact]
 	public void DashboardReachesThePlugin() {
 		movend.SendMessage("ShowMovendDashboard");
-		Assert.Contains("MoVend: user dashboard", output.ToString());
+		Assert.Contains("MoVend: user dashboard", Printed);
 	}
 }
